@@ -30,6 +30,7 @@ public class tankaii : MonoBehaviour {
     {
         if (isDrawBloodTexture == true)
         {
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blood);
         }
         else // اگر ترو نبود
         {

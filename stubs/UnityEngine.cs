@@ -80,6 +80,8 @@ namespace UnityEngine
 
     public record struct Vector2(float x, float y);
 
+    public record struct Rect(float x, float y, float width, float height);
+
     public record struct Vector3(float x, float y, float z)
     {
         public static implicit operator V3(Vector3 v) => new(v.x, v.y, v.z);
@@ -162,6 +164,11 @@ namespace UnityEngine
     }
 
     public class Texture : Object { }
+
+    public static class GUI
+    {
+        public static void DrawTexture(Rect position, Texture image) => Console.WriteLine($"gui: {image.name} over {position}");
+    }
 
     public class AudioClip : Object
     {

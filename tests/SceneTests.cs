@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -53,5 +55,16 @@ public class SceneTests
         scene.Frame();
         Assert.Equal(health, GunHanddle.health);
         Assert.False(scene.ai.pe.enabled);
+    }
+
+    [Theory]
+    [InlineData(3, true)]
+    [InlineData(6, false)]
+    public void BloodCoversTheScreenWhileTheTankAttacks(float playerZ, bool drawn)
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Run(3, playerZ, 1, 1068, 640);
+        Assert.Equal(drawn, output.ToString().Contains($"gui: blood over {new Rect(0, 0, 1068, 640)}"));
     }
 }
