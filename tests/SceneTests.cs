@@ -44,7 +44,7 @@ public class SceneTests
     [InlineData(3, 3, true)]
     public void TankOutOfRangeOrBehindCoverHoldsFire(float playerX, float playerZ, bool cover)
     {
-        var scene = new Scene(534, 320, playerX, playerZ);
+        var scene = Run(playerX, playerZ, 0);
         if (cover)
         {
             var wall = new GameObject("Wall");
