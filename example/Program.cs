@@ -35,7 +35,6 @@ public class Scene
         var tank = new GameObject("Tank");
         tank.AddComponent<SphereCollider>();
         tank.AddComponent<Rigidbody>();
-        tank.AddComponent<AudioSource>();
         ai = tank.AddComponent<tankaii>();
         ai.enemy = tank.transform;
         ai.pe = new GameObject("Effect").AddComponent<Renderer>();

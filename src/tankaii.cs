@@ -108,7 +108,6 @@ public class tankaii : MonoBehaviour {
         aSource.volume = volume;
         aSource.minDistance = 20f;
         aSource.Play();
-        GetComponent<AudioSource>().PlayOneShot(clip, 2f);
 
         // destroy the object after clip duration
         Destroy(tempGO, clip.length);

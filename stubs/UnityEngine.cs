@@ -180,7 +180,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume, minDistance;
         public void Play() => Console.WriteLine($"audio: play {clip.name}");
-        public void PlayOneShot(AudioClip clip, float volumeScale) => Console.WriteLine($"audio: one shot {clip.name}");
     }
 }
 
