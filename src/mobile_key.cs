@@ -1,8 +1,6 @@
-#pragma warning disable CS0168
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-#pragma warning restore CS0168
 
 /// <summary>
 /// None is zero, the default for an unset field.
