@@ -70,8 +70,8 @@ public class tankaii : MonoBehaviour {
         // Damage scales with frame time, so 5 health per second of continuous contact.
         GunHanddle.health -= damage * Time.deltaTime;
         pe.GetComponent<Renderer>().enabled = true;
-        Vector3 localMove2 = enemy.TransformDirection(0f, 0f, localSpeed);
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + localMove2 * Time.deltaTime);
+        Vector3 localMove = enemy.TransformDirection(0f, 0f, localSpeed);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + localMove * Time.deltaTime);
         // Within firedis the speed drops to zero; beyond it speed becomes 4, taking effect on the
         // next frame's move.
         if (Vector3.Distance(enemy.position, player.position) <= firedis)
@@ -81,7 +81,7 @@ public class tankaii : MonoBehaviour {
         else if (Vector3.Distance(enemy.position, player.position) >= firedis)
         {
             localSpeed = 4f;
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + localMove2 * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + localMove * Time.deltaTime);
         }
 
         enemy.rotation = Quaternion.Slerp(enemy.rotation, Quaternion.LookRotation(player.position - enemy.position), Time.deltaTime * 9f);//می چرخاند
